@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// The level's scene and menu values, as loaded, and its play: a line a step, with what changed.
+// The level's scene and menu values, as loaded, and its play: a line a step.
 public class Level {
 	public PassengerCheckInScript checkIn;
 	Animator[] passenger = new Animator[2];
@@ -57,7 +57,7 @@ public class Level {
 			checkIn.OnTriggerEnter (s);
 			Engine.Frame (1);
 			yield return $"check-in: passengers {passengers.transform.childCount}, {GameObject.Find ("Bus Stop")?.name ?? "stop cleared"}, bus kinematic {bus.isKinematic}, canLookAt {GameConstants.canLookAt}, "
-				+ On (camera, destination.gameObject);
+				+ On (camera, objective.controls, destination.gameObject);
 		}
 		destination.DestinationReached ();
 		for (int s = 1; s <= 3; s++) {

@@ -29,8 +29,8 @@ public class LevelTests {
 		level.checkIn.OnTriggerEnter (level.spine[0]);
 		GameConstants.isDestinationReached = false;
 		level.checkIn.OnTriggerEnter (new GameObject ("Bus").AddComponent<Collider> ());
-		Assert.Equal ("check-in: passengers 1, Bus Stop, bus kinematic True, canLookAt True, Camera on, DestinationStand off\n"
-			+ "check-in: passengers 0, stop cleared, bus kinematic False, canLookAt False, Camera off, DestinationStand on", Played (5, 2));
+		Assert.Equal ("check-in: passengers 1, Bus Stop, bus kinematic True, canLookAt True, Camera on, Controls on, DestinationStand off\n"
+			+ "check-in: passengers 0, stop cleared, bus kinematic False, canLookAt False, Camera off, Controls on, DestinationStand on", Played (5, 2));
 	}
 
 	[Fact]

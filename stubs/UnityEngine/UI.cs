@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI text.
+// Stand-in for Unity's Text.
 namespace UnityEngine.UI;
 
 public class Text : Component {}

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the called members, and Engine, the frame loop.
+// Stand-in for the Unity engine, with Engine, its frame loop.
 using System.Collections;
 
 namespace UnityEngine;
