@@ -26,7 +26,6 @@ public class PassengerCheckInScript : MonoBehaviour {
 	}
 
 	public void OnTriggerEnter(Collider other) {
-		// After arrival, colliders entering here are no longer counted.
 		if (GameConstants.isDestinationReached)	// do nothing if destination is reached
 			return;
 
